@@ -1,0 +1,10 @@
+namespace BellaLin
+{
+    public interface ICommand
+    {
+        /// <summary>
+        /// Runs the command and returns its result as a bool.
+        /// </summary>
+        bool execute();
+    }
+}

@@ -1,0 +1,38 @@
+using EDSDKLib;
+
+namespace BellaLin
+{
+    public class TerminateCommand : CameraCommand
+    {
+
+        #region public method
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="model">Camera model</param>
+        public TerminateCommand(CameraModel model)
+            : base(model)
+        {
+        }
+        #endregion
+
+        #region private method
+
+        /// <summary>
+        /// Execution of the command
+        /// </summary>
+        public override bool execute()
+        {
+            uint err = EDSDK.EDS_ERR_OK;
+
+            // The return values of UIUnLock and CloseSession are not checked, so LastError is
+            // always OK.
+            model.UIUnLock(true);
+            model.CloseSession();
+            LastError = err;   
+            return true;
+        }
+        #endregion
+    }
+}
