@@ -1,4 +1,5 @@
 using System;
+using Def = EDSDKLib.EDSDK;
 
 namespace BellaLin
 {
@@ -210,6 +211,21 @@ namespace BellaLin
         public uint ErrorCode
         {
             get { return errorCode; }
+        }
+    }
+
+    public class WarningEventArgs : EventArgs
+    {
+        public WarningEventArgs(uint warningCode)
+        {
+            this.warningCode = warningCode;
+        }
+
+        private uint warningCode;
+
+        public uint WarningCode
+        {
+            get { return warningCode; }
         }
     }
 

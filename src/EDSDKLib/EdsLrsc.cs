@@ -86,6 +86,27 @@ namespace EDSDKLib
         /// </summary>
         public delegate uint EdsDloProgressCallback(int inPercent, uint inType, uint inTotal, IntPtr inContext, ref bool outCancel);
 
+        /// <summary>
+        /// The progress callback's inType: the order of these codes is the order of the texts
+        /// that a progress dialog shows for them.
+        /// </summary>
+        public enum EdsLDLRDloTypes : uint
+        {
+            EdsDloType_Finish = 0,
+            EdsDloType_DownLoading = 1,
+            EdsDloType_Cancel = 2,
+            EdsDloType_ServerError = 3,
+            EdsDloType_CannotSave = 4,
+        }
+
+        /// <summary>
+        /// The first argument of EdsLdlrDloDataAction.
+        /// </summary>
+        public enum EdsLDLRDloTransDetails : uint
+        {
+            EdsDloTransDetails_DownloadManagement = 1,
+        }
+
         [DllImport("EdsLDLR.dll")]
         public static extern uint EdsLdlrSetProgressCallback(
             EdsDloProgressCallback inProgressFunc,
@@ -149,6 +170,19 @@ namespace EDSDKLib
             int inPropertySize,
             [In, MarshalAs(UnmanagedType.AsAny)] object inPropertyData);
 
+        /// <summary>
+        /// A byte array goes through this signature, since Mono cannot pass an array as AsAny.
+        /// </summary>
+        [DllImport("EdsLRSC.dll")]
+        public static extern uint EdsLRSCSetPropertyData(
+            IntPtr inRef,
+            uint inPropertyID,
+            int inParam1,
+            int inParam2,
+            int inParam3,
+            int inPropertySize,
+            byte[] inPropertyData);
+
         [DllImport("EdsLRSC.dll")]
         public static extern uint EdsLRSCSetPropertyData(
             IntPtr inRef,
@@ -210,6 +244,20 @@ namespace EDSDKLib
         /// structs.
         /// </summary>
         public const int kMAX_LENSNAME_LEN = 64;
+
+        /// <summary>
+        /// Lens registration IDs: the model's catalogue, the camera's capacity, the name of a
+        /// camera lens ID, the lens IDs that the last data update could not support (one a line)
+        /// and the downloaded DLO lenses.
+        /// </summary>
+        public const uint PropID_DLR_LensCount = 0x00003001;
+        public const uint PropID_DLR_LensInfo = 0x00003002;
+        public const uint PropID_DLR_MaxLensCount = 0x00003003;
+        public const uint PropID_DLR_CameraLensID = 0x00003004;
+        public const uint PropID_DLR_LensName = 0x00003005;
+        public const uint PropID_DLR_DataUpdateError = 0x00003006;
+        public const uint PropID_DLR_DownloadLensCount = 0x00003007;
+        public const uint PropID_DLR_DownloadLensInfo = 0x00003008;
 
         public const uint PropID_LensCorrectData = 0x00001001;
         public const uint PropID_LensNumberOfEntry = 0x00001002;

@@ -318,7 +318,7 @@ namespace EDSDKLib
         public uint SetProperty(uint inPropertyID, int inParam1, int inParam2, int inParam3, byte[] propertyData)
         {
             int size = Marshal.SizeOf(propertyData[0]) * propertyData.Length;
-            return EdsLRSC.EdsLRSCSetPropertyData(parseRef, inPropertyID, inParam1, inParam2, inParam3, size, (object)propertyData);
+            return EdsLRSC.EdsLRSCSetPropertyData(parseRef, inPropertyID, inParam1, inParam2, inParam3, size, propertyData);
         }
         public uint SetProperty(uint inPropertyID, int inParam1, int inParam2, int inParam3, string[] propertyData)
         {
