@@ -15,7 +15,14 @@ namespace BRIRARIA_Lens_Register
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+
+            // Form1's Load runs the whole session, with its dialogs' own message loops, and
+            // closes the form, so Show returns when the session ends. An outer message loop
+            // would outlive an Application.Exit inside Load under Mono.
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+            }
         }
     }
 }
