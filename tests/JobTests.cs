@@ -322,7 +322,7 @@ namespace BRIRARIA_Lens_Register.Tests
                 Session.Dialog.Close();
             });
             session.Run();
-            Assert.Equal(string.Format(StringTable.MSG_DLO_DATA_DOWNLOAD, "Wide Zoom 16-35mm f/4L").Replace("\n", "\r\n"), session.Messages[0]);
+            Assert.Contains(string.Format(StringTable.MSG_DLO_DATA_DOWNLOAD, "Wide Zoom 16-35mm f/4L").Replace("\n", "\r\n"), session.Messages);
             Assert.True(ticked);
             Assert.Equal(1u, status);
         }

@@ -122,10 +122,12 @@ namespace BRIRARIA_Lens_Register.Tests
             UiThread.Invoke(delegate
             {
                 Stopwatch watch = Stopwatch.StartNew();
+                using (Control invoker = new Control())
                 using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
                 {
+                    IntPtr handle = invoker.Handle; // BeginInvoke needs it
                     timer.Interval = 50;
-                    timer.Tick += delegate { Tick(watch); };
+                    timer.Tick += delegate { Tick(watch, invoker); };
                     timer.Start();
                     typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
                 }
@@ -138,7 +140,7 @@ namespace BRIRARIA_Lens_Register.Tests
         private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
         private readonly HashSet<Form> answered = new HashSet<Form>();
 
-        private void Tick(Stopwatch watch)
+        private void Tick(Stopwatch watch, Control invoker)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
             {
@@ -162,7 +164,8 @@ namespace BRIRARIA_Lens_Register.Tests
             }
             if (step < steps.Count && steps[step].Key())
             {
-                steps[step++].Value();
+                // Posted, so that a modal loop that the step opens gets this timer's ticks.
+                invoker.BeginInvoke(steps[step++].Value);
             }
         }
     }
