@@ -74,7 +74,7 @@ namespace BRIRARIA_Lens_Register.Tests
             string title = null;
             CameraModel model = null;
             int lockCount = 0;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 title = Session.Dialog.Text;
                 model = Session.Get<CameraController>(Session.Dialog, "cameraController").CameraModel;
@@ -103,7 +103,7 @@ namespace BRIRARIA_Lens_Register.Tests
                 list.SelectedIndex = 1;
                 selector.DialogResult = DialogResult.OK;
             });
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 title = Session.Dialog.Text;
                 Session.Dialog.Close();
@@ -148,7 +148,7 @@ namespace BRIRARIA_Lens_Register.Tests
             string[] shown = null, ticked = null;
             bool cinema = false, efs = true;
             string counter = null;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 shown = Shown();
                 ticked = List.Items.Where(item => item.Checked).Select(item => item.Text).ToArray();
@@ -174,7 +174,7 @@ namespace BRIRARIA_Lens_Register.Tests
             Session session = new Session(Session.Camera("usb:1", Session.K331, "lens_name = " + mounted, "lens_id = 999"));
             bool ticked = false;
             string message = null;
-            session.When(() => Session.Ready && Message != "", delegate
+            session.WhenReady(delegate
             {
                 ticked = Item(entry).Checked;
                 message = Message;
@@ -190,7 +190,7 @@ namespace BRIRARIA_Lens_Register.Tests
         {
             Session session = new Session(Session.Camera("usb:1", Session.K331));
             string[] wideOrMacro = null, typeL = null, noExtenders = null, selectedOnly = null, all = null;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 Click("btnWide");
                 Click("btnMacro");
@@ -223,7 +223,7 @@ namespace BRIRARIA_Lens_Register.Tests
             Session session = new Session(Session.Camera("usb:1", Session.K331));
             string afterTick = null, afterUntick = null;
             bool ticked = false;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 Tick("Standard Zoom 24-105mm f/4L");
                 afterTick = Counter;
@@ -243,7 +243,7 @@ namespace BRIRARIA_Lens_Register.Tests
         public void Job10_OkWritesTheTickedLensesAndCloseLeavesTheCameraAsItWas()
         {
             Session session = new Session(Session.Camera("usb:1", Session.K331));
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 Tick("Macro 100mm f/2.8");
                 Click("btnOK");
@@ -251,14 +251,14 @@ namespace BRIRARIA_Lens_Register.Tests
             session.Run();
 
             bool macroAfterOk = false, macroAfterClose = true, wideAfterClose = true;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 macroAfterOk = Item("Macro 100mm f/2.8").Checked;
                 Tick("Wide Prime 20mm f/2.8");
                 Click("btnClose");
             });
             session.Run();
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 macroAfterClose = Item("Macro 100mm f/2.8").Checked;
                 wideAfterClose = Item("Wide Prime 20mm f/2.8").Checked;
@@ -276,7 +276,7 @@ namespace BRIRARIA_Lens_Register.Tests
             Session session = new Session(Session.Camera("usb:1", Session.K331));
             session.Server = Path.Combine(Stubs, "server");
             string[] shown = null;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 shown = Shown();
                 Session.Dialog.Close();
@@ -292,7 +292,7 @@ namespace BRIRARIA_Lens_Register.Tests
             Session session = new Session(Session.Camera("usb:1", Session.K328));
             session.Server = null;
             bool ticked = false;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 Tick("Wide Zoom 16-35mm f/4L");
                 ticked = Item("Wide Zoom 16-35mm f/4L").Checked;
@@ -308,14 +308,14 @@ namespace BRIRARIA_Lens_Register.Tests
         {
             Session session = new Session(Session.Camera("usb:1", Session.K328));
             session.Server = Path.Combine(Stubs, "server");
-            session.When(() => Session.Ready, () => Tick("Wide Zoom 16-35mm f/4L"));
+            session.WhenReady(() => Tick("Wide Zoom 16-35mm f/4L"));
             session.When(() => !Session.Get<ProgressBar>(Session.Dialog, "progressBar1").Visible
                 && ((EdsLRSC.EdsLRSCLensInfo)Item("Wide Zoom 16-35mm f/4L").Tag).dloStatus == 2, () => Click("btnOK"));
             session.Run();
 
             uint status = 0;
             bool ticked = false;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 status = ((EdsLRSC.EdsLRSCLensInfo)Item("Wide Zoom 16-35mm f/4L").Tag).dloStatus;
                 ticked = Item("Wide Zoom 16-35mm f/4L").Checked;
@@ -332,7 +332,7 @@ namespace BRIRARIA_Lens_Register.Tests
         {
             Session session = new Session(Session.Camera("usb:1", Session.K328, "dlo_corrupted = 1"));
             int items = 0;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 items = List.Items.Count;
                 Session.Dialog.Close();
@@ -356,7 +356,7 @@ namespace BRIRARIA_Lens_Register.Tests
             Session session = new Session(Session.Camera("usb:1", Session.K331, "auto_power_off = 6"));
             System.Diagnostics.Stopwatch open = null;
             bool stillOpen = false;
-            session.When(() => Session.Ready, () => open = System.Diagnostics.Stopwatch.StartNew());
+            session.WhenReady(() => open = System.Diagnostics.Stopwatch.StartNew());
             session.When(() => open.ElapsedMilliseconds > 8000, delegate
             {
                 stillOpen = Message != StringTable.STR_DEVICE_DISCONNECTED;
@@ -371,7 +371,7 @@ namespace BRIRARIA_Lens_Register.Tests
         {
             Session session = new Session(Session.Camera("usb:1", Session.K331));
             Color color = Color.Empty;
-            session.When(() => Session.Ready, () => session.SetCameras());
+            session.WhenReady(() => session.SetCameras());
             session.When(() => Session.Dialog != null && Message == StringTable.STR_DEVICE_DISCONNECTED,
                 () => color = Session.Get<Label>(Session.Dialog, "labelMessage").ForeColor);
             session.Run();
@@ -383,7 +383,7 @@ namespace BRIRARIA_Lens_Register.Tests
         {
             Session session = new Session(Session.Camera("usb:1", Session.EC412));
             System.Type type = null;
-            session.When(() => Session.Ready, delegate
+            session.WhenReady(delegate
             {
                 type = Session.Dialog.GetType();
                 Session.Dialog.Close();

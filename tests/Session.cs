@@ -85,6 +85,22 @@ namespace BRIRARIA_Lens_Register.Tests
             return this;
         }
 
+        /// <summary>
+        /// Runs the action once the lens dialog is Ready and every camera read posted until then
+        /// has run, so that no reply reaches a dialog that the action closes.
+        /// </summary>
+        public Session WhenReady(Action action)
+        {
+            bool settled = false;
+            When(() => Ready, delegate
+            {
+                Form dialog = Dialog;
+                Get<BellaLin.CameraController>(dialog, "cameraController").actionPerformed("delay", new BellaLin.DelayEventArgs(0),
+                    result => dialog.BeginInvoke((Action)delegate { settled = true; }));
+            });
+            return When(() => settled, action);
+        }
+
         /// <summary>The open lens registration dialog, or null.</summary>
         public static BellaLin.LensAdjustSetting Dialog
         {

@@ -48,6 +48,9 @@ namespace BellaLin
         {
 
             this.InitializeComponent();
+            // Created before Load, so that camera replies arriving during Load see InvokeRequired;
+            // Mono sets it only once the handle has been created.
+            this.CreateHandle();
         }
 
         private void LensAdjustSetting_Load(object sender, EventArgs e)
