@@ -105,20 +105,6 @@ static volatile int watching;
 
 /* ---- description and saved state ------------------------------------------------------- */
 
-static char *trim(char *s)
-{
-    while (*s == ' ' || *s == '\t')
-    {
-        s++;
-    }
-    char *end = s + strlen(s);
-    while (end > s && (end[-1] == ' ' || end[-1] == '\t' || end[-1] == '\n' || end[-1] == '\r'))
-    {
-        *--end = '\0';
-    }
-    return s;
-}
-
 static void copy_text(char *to, size_t size, const char *from)
 {
     snprintf(to, size, "%s", from);

@@ -210,7 +210,7 @@ int copy_file(const char *from, const char *to)
 
 /* ---- catalogue ------------------------------------------------------------------------- */
 
-static char *trim(char *s)
+char *trim(char *s)
 {
     while (*s == ' ' || *s == '\t')
     {
