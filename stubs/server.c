@@ -37,8 +37,6 @@ char stub_save_folder[PATH_LEN];
 static ProgressCallback progress_callback;
 static void *progress_context;
 
-uint32_t current_catalogue_version(void);
-
 /* The server folder, or NULL when it cannot be reached. */
 static const char *server_folder(void)
 {

@@ -60,6 +60,9 @@ size_t encode_dlo_list(uint8_t *out, size_t capacity, const int32_t *ids, int co
 int decode_dlo_list(const uint8_t *data, size_t size, int32_t *ids, int *count);
 int decode_dlo_file_id(const uint8_t *data, size_t size, int32_t *id);
 
+/* Version of the lens catalogue that the program uses now. */
+uint32_t current_catalogue_version(void);
+
 /* Cuts the blanks and the line end around a line of a text file. */
 char *trim(char *s);
 

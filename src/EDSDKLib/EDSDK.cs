@@ -13,7 +13,6 @@ namespace EDSDKLib
         public enum EDS_ERR : uint
         {
             EDS_ERR_OK = 0x00000000,
-            EDS_ERR_NOT_SUPPORTED = 0x00000007,
             EDS_ERR_INVALID_HANDLE = 0x00000061,
             EDS_ERR_DEVICE_BUSY = 0x00000081,
         }
