@@ -146,6 +146,10 @@ namespace BRIRARIA_Lens_Register.Tests
                     timer.Tick += delegate { Tick(watch, invoker); };
                     timer.Start();
                     typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+                    // A process of its own would end here. The quit message that Mono's
+                    // Application.Exit posts, when no message loop runs, must not end the next
+                    // run's dialog.
+                    Application.DoEvents();
                 }
             });
             Assert.False(timedOut, "the program did not end; messages: " + string.Join(" | ", Messages));
