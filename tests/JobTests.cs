@@ -308,23 +308,30 @@ namespace BRIRARIA_Lens_Register.Tests
         {
             Session session = new Session(Session.Camera("usb:1", Session.K328));
             session.Server = Path.Combine(Stubs, "server");
-            session.WhenReady(() => Tick("Wide Zoom 16-35mm f/4L"));
-            session.When(() => !Session.Get<ProgressBar>(Session.Dialog, "progressBar1").Visible
-                && ((EdsLRSC.EdsLRSCLensInfo)Item("Wide Zoom 16-35mm f/4L").Tag).dloStatus == 2, () => Click("btnOK"));
+            string[] lenses = { "Wide Zoom 16-35mm f/4L", "Standard Prime 50mm f/1.8" };
+            System.Func<string, bool> downloaded = lens => !Session.Get<ProgressBar>(Session.Dialog, "progressBar1").Visible
+                && ((EdsLRSC.EdsLRSCLensInfo)Item(lens).Tag).dloStatus == 2;
+            session.WhenReady(() => Tick(lenses[0]));
+            session.When(() => downloaded(lenses[0]), () => Tick(lenses[1]));
+            session.When(() => downloaded(lenses[1]), () => Click("btnOK"));
             session.Run();
 
-            uint status = 0;
-            bool ticked = false;
+            uint[] status = null;
+            bool[] ticked = null;
             session.WhenReady(delegate
             {
-                status = ((EdsLRSC.EdsLRSCLensInfo)Item("Wide Zoom 16-35mm f/4L").Tag).dloStatus;
-                ticked = Item("Wide Zoom 16-35mm f/4L").Checked;
+                status = lenses.Select(lens => ((EdsLRSC.EdsLRSCLensInfo)Item(lens).Tag).dloStatus).ToArray();
+                ticked = lenses.Select(lens => Item(lens).Checked).ToArray();
                 Session.Dialog.Close();
             });
             session.Run();
-            Assert.Contains(string.Format(StringTable.MSG_DLO_DATA_DOWNLOAD, "Wide Zoom 16-35mm f/4L").Replace("\n", "\r\n"), session.Messages);
-            Assert.True(ticked);
-            Assert.Equal(1u, status);
+            foreach (string lens in lenses)
+            {
+                Assert.Contains(string.Format(StringTable.MSG_DLO_DATA_DOWNLOAD, lens).Replace("\n", "\r\n"), session.Messages);
+            }
+            Assert.Equal(new[] { true, true }, ticked);
+            Assert.Equal(new[] { 1u, 1u }, status);
+            Assert.Contains("|dlo|65537|65538", File.ReadAllText(Path.Combine(session.Folder, "cameras.txt.saved")));
         }
 
         [Fact]

@@ -1016,7 +1016,7 @@ namespace BellaLin
 
             // Kept in the progressCallback field so the delegate stays referenced while it is
             // registered.
-            progressCallback += new EdsLDLR.EdsDloProgressCallback(this.ProgressFunc);
+            progressCallback = new EdsLDLR.EdsDloProgressCallback(this.ProgressFunc);
             if (progressCallback != null)
             {
                 EDSDKLib.EdsLDLR.EdsLdlrSetProgressCallback(progressCallback, EDSDK.EdsProgressOption.Periodically, IntPtr.Zero);
