@@ -141,6 +141,17 @@ namespace BRIRARIA_Lens_Register.Tests
         }
 
         [Fact]
+        public void Job05_SessionThatCannotBeOpenedEndsWithoutLockAttempts()
+        {
+            Session session = new Session(Session.Camera("usb:1", Session.K331, "session_error = 2"));
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            session.Run();
+            // Eleven lock attempts on the unopened camera would take 5.5 seconds.
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 4000);
+            Assert.Empty(session.Messages);
+        }
+
+        [Fact]
         public void Job06_LensListShowsTheModelsCatalogueWithTheCamerasLenses()
         {
             Session session = new Session(Session.Camera("usb:1", Session.K324));
@@ -335,6 +346,25 @@ namespace BRIRARIA_Lens_Register.Tests
         }
 
         [Fact]
+        public void Job12_UploadReportsALensWhoseDataCannotBeRead()
+        {
+            Session session = new Session(Session.Camera("usb:1", Session.K328));
+            string downloads = Path.Combine(session.Folder, "downloads");
+            Directory.CreateDirectory(downloads);
+            foreach (string file in new[] { "dlo_65537.bin", "dlo_65538.bin" })
+            {
+                File.Copy(Path.Combine(Stubs, "server", file), Path.Combine(downloads, file));
+            }
+            session.WhenReady(delegate
+            {
+                File.Delete(Path.Combine(downloads, "dlo_65537.bin"));
+                Click("btnOK");
+            });
+            session.Run();
+            Assert.Contains(StringTable.MSG_ERROR_OCCURRED, session.Messages);
+        }
+
+        [Fact]
         public void Job12_CorruptedDloDataIsRecovered()
         {
             Session session = new Session(Session.Camera("usb:1", Session.K328, "dlo_corrupted = 1"));
@@ -363,14 +393,19 @@ namespace BRIRARIA_Lens_Register.Tests
             Session session = new Session(Session.Camera("usb:1", Session.K331, "auto_power_off = 6"));
             System.Diagnostics.Stopwatch open = null;
             bool stillOpen = false;
+            CameraModel model = null;
             session.WhenReady(() => open = System.Diagnostics.Stopwatch.StartNew());
             session.When(() => open.ElapsedMilliseconds > 8000, delegate
             {
                 stillOpen = Message != StringTable.STR_DEVICE_DISCONNECTED;
+                model = Session.Get<CameraController>(Session.Dialog, "cameraController").CameraModel;
                 Session.Dialog.Close();
             });
             session.Run();
             Assert.True(stillOpen);
+            // The closed dialog no longer answers the camera's power events.
+            Assert.Null(Session.Get<System.EventHandler>(model, "ShutDown"));
+            Assert.Null(Session.Get<WillSoonShutDownEventHandler>(model, "WillSoonShutDown"));
         }
 
         [Fact]

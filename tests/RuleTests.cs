@@ -119,6 +119,20 @@ namespace BRIRARIA_Lens_Register.Tests
             Assert.True(finished.WaitOne(5000));
             Assert.Equal(new[] { false, true }, completed);
         }
+
+        [Fact]
+        public void StopWithoutCaptureEndCommandRunsTheTerminateCommand()
+        {
+            Processor processor = new Processor();
+            ManualResetEvent ran = new ManualResetEvent(false), terminated = new ManualResetEvent(false);
+            processor.TerminateCommand = new TestCommand(model, CommandType.None, delegate { terminated.Set(); return true; });
+            TestCommand first = new TestCommand(model, CommandType.None, () => true);
+            first.Complete += delegate { ran.Set(); };
+            processor.Command = first;
+            Assert.True(ran.WaitOne(5000));
+            processor.Active = false;
+            Assert.True(terminated.WaitOne(5000));
+        }
     }
 
     public class SetPropertyCommandTests
@@ -190,7 +204,7 @@ namespace BRIRARIA_Lens_Register.Tests
         [Fact]
         public void CameraListFindsEachCameraByItsPortIgnoringCase()
         {
-            new Session(Session.Camera("usb:1", Session.K331), Session.Camera("usb:2", Session.K324));
+            Session session = new Session(Session.Camera("usb:1", Session.K331), Session.Camera("usb:2", Session.K324));
             CameraListController list = new CameraListController();
             list.updateConnectedCameraList();
             EDSDK.EdsDeviceInfo info;
@@ -198,6 +212,12 @@ namespace BRIRARIA_Lens_Register.Tests
             Assert.Equal(new[] { "Camera usb:1", "Camera usb:2" }, list.AddedDeviceList.ConvertAll(device => device.szDeviceDescription));
             Assert.Equal("usb:2", info.szPortName);
             Assert.Equal(IntPtr.Zero, list.findCameraFromPort("usb:3"));
+
+            // A later update lists only the cameras connected since.
+            session.SetCameras(Session.Camera("usb:1", Session.K331), Session.Camera("usb:2", Session.K324),
+                Session.Camera("usb:3", Session.K324), Session.Camera("usb:4", Session.K324));
+            list.updateConnectedCameraList();
+            Assert.Equal(new[] { "Camera usb:3", "Camera usb:4" }, list.AddedDeviceList.ConvertAll(device => device.szDeviceDescription));
         }
 
         [Fact]
@@ -228,6 +248,31 @@ namespace BRIRARIA_Lens_Register.Tests
             model.UILock(0);
             model.UIUnLock(true);
             Assert.Equal(0, model.UILockCount);
+        }
+    }
+
+    public class ControlTests
+    {
+        [Fact]
+        public void BitmapButtonDrawsItsTextWithTheDefaultForeColor()
+        {
+            int darkPixels = 0;
+            UiThread.Invoke(delegate
+            {
+                using (CustomControl.BitmapButton button = new CustomControl.BitmapButton { Text = "OK", Size = new System.Drawing.Size(80, 30), BackColor = System.Drawing.Color.White })
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(80, 30))
+                {
+                    button.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 80, 30));
+                    for (int x = 0; x < bitmap.Width; x++)
+                    {
+                        for (int y = 0; y < bitmap.Height; y++)
+                        {
+                            darkPixels += bitmap.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
+                        }
+                    }
+                }
+            });
+            Assert.NotEqual(0, darkPixels);
         }
     }
 

@@ -139,6 +139,11 @@ namespace BRIRARIA_Lens_Register
                     }
                     uploadIndex++;
                 }
+                else
+                {
+                    // A lens whose data cannot be read stops the upload, so its error is reported.
+                    break;
+                }
             }
             if (error != EDSDK.EDS_ERR_OK)
             {
@@ -160,9 +165,16 @@ namespace BRIRARIA_Lens_Register
             if (e.ProgressPercentage == 200)
             {
                 MessageBox.Show(this, StringTable.MSG_ERROR_OCCURRED, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // A 1000 that came while the message was open found the dialog disabled, and a
+                // disabled dialog may ignore Close, so it is closed again here.
+                if (bFinished)
+                {
+                    this.Close();
+                }
             }
             if (e.ProgressPercentage == 1000)
             {
+                bFinished = true;
                 this.Close();
             }
             if (e.ProgressPercentage <= 100)
@@ -183,6 +195,7 @@ namespace BRIRARIA_Lens_Register
         private System.Collections.Generic.List<EdsLRSC.EdsLRSCLensInfo> uploadList;
         private CameraController cameraController;
         private bool bCancel = false;
+        private bool bFinished = false;
 
         /// <summary>
         /// Number of lenses already sent. It sets both the progress base and the label entry, and

@@ -44,16 +44,17 @@ namespace BRIRARIA_Lens_Register
             {
                 error = EDSDK.EdsInitializeSDK();
 
-                init();
+                // init is false when it has already ended the program (selection canceled, model
+                // unknown) or when the session could not be opened.
+                bool initialized = init();
 
-                // cameraModel stays null when no camera is found, the selection is canceled or the
-                // model is unknown.
-                if( cameraModel == null )
+                // cameraModel stays null when no camera is found.
+                if( initialized && cameraModel == null )
                 {
                     this.Visible = false;
                     MessageBox.Show(StringTable.MSG_NO_SUPPORTED_CAMERA, Application.ProductName);
                 }
-                else
+                else if( initialized )
                 {
                     // Makes at most 11 lock attempts with a 500 ms pause after each failure. It
                     // stops early on success or on error 193.
@@ -226,6 +227,7 @@ namespace BRIRARIA_Lens_Register
                 }
             }
 
+            cameraSelector.Dispose();
             return selectedCamera;
         }
 
@@ -238,10 +240,11 @@ namespace BRIRARIA_Lens_Register
             uint error = EDSDK.EDS_ERR_OK;
 
             error = InitInstance();
-            // The stop was already handled in InitInstance. It is reported as true.
+            // The stop was already handled in InitInstance. It is reported as false, so Form1_Load
+            // adds no message.
             if (error == 7u)
             {
-                return true;
+                return false;
             }
 
             // Open a camera
@@ -291,7 +294,7 @@ namespace BRIRARIA_Lens_Register
                 }
             }
 
-            // True only on OK or on the early 7u return.
+            // True only on OK.
             return (error == EDSDK.EDS_ERR_OK ? true : false);
         }
         #endregion

@@ -82,8 +82,8 @@ namespace BellaLin
 
             if (err == EDSDK.EDS_ERR_OK)
             {
-                // If this call fails, err is overwritten by the property write further down. The
-                // model is then chosen from a default-initialised deviceInfo.
+                // If this call fails, the model is chosen from a default-initialised deviceInfo and
+                // the property write further down is skipped, so createObject returns false.
                 err = EDSDK.EdsGetDeviceInfo(this.camera, out deviceInfo);
             }
 
@@ -315,9 +315,12 @@ namespace BellaLin
             }
 
             UInt32 evfmode= 3155;
-            // This write runs whether or not the device-info query succeeded. Its result alone
-            // decides whether the event handlers are registered.
-            err = EDSDK.EdsSetPropertyData(camera, 0x01000000, 8929,sizeof(UInt32), evfmode);
+            // This write runs only when the device-info query succeeded. Its result then decides
+            // whether the event handlers are registered.
+            if (err == EDSDK.EDS_ERR_OK)
+            {
+                err = EDSDK.EdsSetPropertyData(camera, 0x01000000, 8929,sizeof(UInt32), evfmode);
+            }
             
 
             if (err == EDSDK.EDS_ERR_OK)

@@ -65,7 +65,7 @@ namespace BellaLin
 
             if (err == EDSDK.EDS_ERR_OK)
             {
-                // The camera list handle obtained here is not released in this method.
+                // The camera list handle obtained here is released before the method returns.
                 err = EDSDK.EdsGetCameraList(out list);
             }
 
@@ -74,8 +74,8 @@ namespace BellaLin
                 err = EDSDK.EdsGetChildCount(list, out count);
             }
 
-            // The loop stops at the first SDK error. If no port matched before that, the last
-            // handle or Zero is returned.
+            // The loop stops at the first SDK error. If no port matched before that, Zero is
+            // returned.
             for (int i = 0; i < count && err == EDSDK.EDS_ERR_OK; i++)
             {
                 EDSDK.EdsDeviceInfo deviceInfo = new EDSDK.EdsDeviceInfo();
@@ -90,7 +90,7 @@ namespace BellaLin
                     err = EDSDK.EdsGetDeviceInfo(camera, out deviceInfo);
                 }
 
-                if (string.Compare(deviceInfo.szPortName.Replace("\\", ""), port.Replace("\\", ""), true) == 0)
+                if (err == EDSDK.EDS_ERR_OK && string.Compare(deviceInfo.szPortName.Replace("\\", ""), port.Replace("\\", ""), true) == 0)
                 {
                     // On a match the handle is kept unreleased. The caller owns it and must
                     // release it.
@@ -106,6 +106,11 @@ namespace BellaLin
                         camera = IntPtr.Zero;
                     }
                 }
+            }
+
+            if (list != IntPtr.Zero)
+            {
+                EDSDK.EdsRelease(list);
             }
 
             return camera;
@@ -166,19 +171,16 @@ namespace BellaLin
                     camera = IntPtr.Zero;
                 }
 
-                // On the first update, or while nothing has been added yet, every camera found
-                // counts as added.
-                if (this.connectedDeviceList.Count > 0 && this.AddedDeviceList.Count > 0)
+                // On the first update every camera read counts as added; later, only one that the
+                // previous update did not list.
+                if (err == EDSDK.EDS_ERR_OK && this.connectedDeviceList.Count > 0)
                 {
-                    AddedDeviceList.Clear();
                     var duplicate = false;
                     foreach(var item in this.connectedDeviceList)
                     {
-                        // The match is tested against the selected device's description and port,
-                        // not against each connected item. So the result is the same on every pass
-                        // of this loop.
-                        if( string.Equals(deviceInfo.szDeviceDescription, this.selectedDeviceInfo.szDeviceDescription)
-                                                && string.Equals(deviceInfo.szPortName, this.selectedDeviceInfo.szPortName) )
+                        // A camera is the same device when its description and port match.
+                        if( string.Equals(deviceInfo.szDeviceDescription, item.szDeviceDescription)
+                                                && string.Equals(deviceInfo.szPortName, item.szPortName) )
                         {
                             duplicate = true;
                             break;
@@ -189,7 +191,7 @@ namespace BellaLin
                         this.addedDeviceList.Add(deviceInfo);
                     }
                 }
-                else
+                else if (err == EDSDK.EDS_ERR_OK)
                 {
                     this.addedDeviceList.Add(deviceInfo);
                 }

@@ -153,7 +153,9 @@ namespace BellaLin
             }
             catch
             {
+                MessageBox.Show(this, StringTable.MSG_ERROR_OCCURRED, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
+                return;
             }
 
             if (this.lensUpdateFlag)
@@ -901,6 +903,8 @@ namespace BellaLin
             if (this.cameraController != null)
             {
                 this.cameraController.CameraModel.PropertyChanged -= new PropertyChangedEventHandler(this.updateValue);
+                this.cameraController.CameraModel.ShutDown -= new EventHandler(this.shutDownEventHandler);
+                this.cameraController.CameraModel.WillSoonShutDown -= new WillSoonShutDownEventHandler(this.cameraWillSoonShutDownEventHandler);
             }
 
             // LENSDATAPARSER削除

@@ -97,13 +97,21 @@ namespace BellaLin
 		}
 		public bool start()
 		{
-			if (thread == null)
+			Monitor.Enter(syncObject);
+			try
 			{
-				thread = new Thread(new ThreadStart(run));
-				thread.IsBackground = true;
-				thread.Start();
+				if (thread == null)
+				{
+					thread = new Thread(new ThreadStart(run));
+					thread.IsBackground = true;
+					thread.Start();
+				}
+				return thread != null;
 			}
-			return thread != null;
+			finally
+			{
+				Monitor.Exit(syncObject);
+			}
 		}
 		private void run()
 		{
@@ -130,8 +138,8 @@ namespace BellaLin
 				}
 
 			}
-			// A stop without terminate runs queued Download commands until captureEndCommand
-			// returns true, then the closed and terminate commands.
+			// A stop without terminate runs queued Download commands until captureEndCommand, if
+			// any, returns true, then the closed and terminate commands.
 			if (!terminate)
 			{
 				if (!running)
@@ -150,7 +158,7 @@ namespace BellaLin
 							}
 							command = null;
 						}
-						else if (captureEndCommand != null && captureEndCommand.execute() == true)
+						else if (captureEndCommand == null || captureEndCommand.execute() == true)
 						{
 							break;
 						}
@@ -302,6 +310,8 @@ namespace BellaLin
 					ret = queue[0];
 					queue.RemoveAt(0);
 				}
+				// Set under the lock, so that put never sees the previous command as executing.
+				exeCommand = ret;
 				Monitor.PulseAll(syncObject);
 			}
 			catch

@@ -258,12 +258,13 @@ namespace CustomControl
 			if (this.Text != String.Empty)
 			{
 				// Text position is measured with the current Graphics and aligned within the
-				// client area. Disabled text is always drawn gray.
+				// client area. Disabled text is always drawn gray, and the constructor's
+				// transparent fore color is drawn in the system's text color.
 				SizeF size = e.Graphics.MeasureString(this.Text, this.Font);
 				Point point = CalcTextTopLeft(this.TextAlign, this.ClientRectangle, new Size((int)size.Width,(int)size.Height));
 				if (this.Enabled)
 				{
-					using (Brush b = new SolidBrush(this.ForeColor))
+					using (Brush b = new SolidBrush(this.ForeColor.A == 0 ? SystemColors.ControlText : this.ForeColor))
 					{
 						e.Graphics.TextRenderingHint = BRIRARIA_Lens_Register.CurrentCulture.isNotAntiAlias() ? TextRenderingHint.SystemDefault : rendering;
 						e.Graphics.DrawString(this.Text, this.Font, b, point);

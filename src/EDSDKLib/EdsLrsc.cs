@@ -65,14 +65,17 @@ namespace EDSDKLib
         public static extern uint EdsLdlrGetLatesetComponent(EDSLDLR_ENS_DATA_VIRSION ver, int count, IntPtr outPropertyData);
 
         /// <summary>
-        /// Uses a fixed 256-byte unmanaged buffer and reads it back as an ANSI string whatever the
-        /// returned code, so compoPath is meaningful only when err is EDS_ERR_OK. The buffer is
-        /// freed only after the string has been copied into managed memory.
+        /// Uses a fixed 256-byte unmanaged buffer, empty and terminated beyond its end, and reads it
+        /// back as an ANSI string whatever the returned code, so compoPath is meaningful only when
+        /// err is EDS_ERR_OK. The buffer is freed only after the string has been copied into
+        /// managed memory.
         /// </summary>
         public static uint EdsLdlrGetLatesetComponent(EDSLDLR_ENS_DATA_VIRSION ver, out string compoPath)
         {
             uint err = 0;
-            IntPtr propertyData = Marshal.AllocHGlobal(256);
+            IntPtr propertyData = Marshal.AllocHGlobal(257);
+            Marshal.WriteByte(propertyData, 0, 0);
+            Marshal.WriteByte(propertyData, 256, 0);
             err = EdsLdlrGetLatesetComponent(ver, 256, propertyData);
             compoPath = Marshal.PtrToStringAnsi(propertyData);
             Marshal.FreeHGlobal(propertyData);

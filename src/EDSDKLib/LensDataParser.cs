@@ -16,15 +16,23 @@ namespace EDSDKLib
         /// and terminated when it returns to 0.
         /// </summary>
         private static int count;
+        /// <summary>
+        /// Guards count together with the initialize and terminate calls it decides, since the
+        /// finalizer runs on its own thread.
+        /// </summary>
+        private static readonly object countLock = new object();
         private IntPtr parseRef = IntPtr.Zero;
 
         public LensDataParser()
         {
             // Only the first live instance initializes the library. Later instances reuse it until
             // the count drops back to zero.
-            if (0 == count++)
+            lock (countLock)
             {
-                EdsLRSC.EdsLRSCInitialize();
+                if (0 == count++)
+                {
+                    EdsLRSC.EdsLRSCInitialize();
+                }
             }
             parseRef = IntPtr.Zero;
         }
@@ -39,9 +47,12 @@ namespace EDSDKLib
             {
                 EdsLRSC.EdsLRSCRelease(parseRef);
             }
-            if (0 == --count)
+            lock (countLock)
             {
-                EdsLRSC.EdsLRSCTerminate();
+                if (0 == --count)
+                {
+                    EdsLRSC.EdsLRSCTerminate();
+                }
             }
         }
 
