@@ -42,7 +42,7 @@ namespace BRIRARIA_Lens_Register
         {
             uint error = EDSDK.EDS_ERR_OK;
 
-            if (error == 0)
+            if (error == EDSDK.EDS_ERR_OK)
             {
                 uint totalSize = 0;
 

@@ -276,7 +276,7 @@ namespace BRIRARIA_Lens_Register
                 }
 
                 // This check runs whatever the session result was.
-                if ((cameraController.CameraModel.EvfMode == 2u) && cameraController.CameraModel.IsSupportOnlyStillImage)
+                if ((cameraController.CameraModel.EvfMode == (uint)EnumEDSDK.EvfMode.CAPTURE) && cameraController.CameraModel.IsSupportOnlyStillImage)
                 {
                     MessageBox.Show(this, StringTable.MSG_NOT_SUPPORTED_VIDEOMODE.Replace("\\n", "\n"), "BRIRARIA Utility", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Application.Exit();

@@ -246,8 +246,8 @@ namespace BellaLin
             }
             if (lastErr != Def.EDS_ERR_OK)
             {
-                // Code 129 is raised as a warning rather than an error; LastError still holds it.
-                if (lastErr == 129)
+                // Busy is raised as a warning rather than an error; LastError still holds it.
+                if (lastErr == Def.EDS_ERR_DEVICE_BUSY)
                 {
                     this.model.notifyWarning(new WarningEventArgs(lastErr));
                 }
@@ -375,7 +375,7 @@ namespace BellaLin
                     break;
 
                 default:
-                    if (lastErr == 129)
+                    if (lastErr == Def.EDS_ERR_DEVICE_BUSY)
                     {
                         this.model.notifyWarning(new WarningEventArgs(lastErr));
                     }
@@ -455,7 +455,7 @@ namespace BellaLin
 
             if (lastErr != Def.EDS_ERR_OK)
             {
-                if (lastErr == 129)
+                if (lastErr == Def.EDS_ERR_DEVICE_BUSY)
                 {
                     this.model.notifyWarning(new WarningEventArgs(lastErr));
                 }

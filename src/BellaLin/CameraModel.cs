@@ -2057,9 +2057,9 @@ namespace BellaLin
                     return Copyright;
                 case 0x2:
                     return ProductName;
-                case 0x40D:
+                case EDSDK.PropID_LensName:
                     return LensName;
-                case 0x01000211:
+                case EDSDK.PropID_LensID:
                     return LensID;
                 case 0x6:
                     return DateTime;
@@ -2069,7 +2069,7 @@ namespace BellaLin
                     return currentStorage;
                 case 0xD:
                     return currentFolder;
-                case 0x500:
+                case EDSDK.PropID_Evf_OutputDevice:
                     return EvfOutputDevice;
                 case 0x501:
                     return EvfMode;
@@ -2123,7 +2123,7 @@ namespace BellaLin
                     return hdDirectoryStructure;
                 case 0x01000021:
                     return WFTStatus;
-                case 0x510:
+                case EDSDK.PropID_Record:
                     return record;
                 case 0x416:
                     return LensStatus;
@@ -2133,19 +2133,19 @@ namespace BellaLin
                     return QuickReviewTime;
                 case 0x01000022:
                     return ShutterCounter;
-                case 0x01000030:
+                case EDSDK.PropID_NotSupportP:
                     return PhotoStudioMode;
                 case 0x01000031:
                     return SpecialOption;
                 case 0x01000210:
                     return pictureStyleLutParam;
-                case 0x0100041D:
+                case EDSDK.PropID_LensControlParam:
                     return lensAdjustParam;
                 case 0x0100050D:
                     return evfExposureSimMode;
-                case 0x01000442:
+                case EDSDK.PropID_DloStatus:
                     return presetLensAdjustParams;
-                case 0x01000443:
+                case EDSDK.PropID_DloListSDData:
                     return imageRecoveryList;
                 case 0x01000453:
                     return imageRecoveryListEx;
@@ -2352,10 +2352,10 @@ namespace BellaLin
                 case 0x01000013:
                     BatteryName = Marshal.PtrToStringAnsi(ptr);
                     break;
-                case 0x40D:
+                case EDSDK.PropID_LensName:
                     LensName = Marshal.PtrToStringAnsi(ptr);
                     break;
-                case 0x01000211:
+                case EDSDK.PropID_LensID:
                     LensID = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
                 case 0xC:
@@ -2367,7 +2367,7 @@ namespace BellaLin
                 case 0x6:
                     DateTime = (EdsTime)Marshal.PtrToStructure(ptr, typeof(EdsTime));
                     break;
-                case 0x500:
+                case EDSDK.PropID_Evf_OutputDevice:
                     EvfOutputDevice = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
                 case 0x501:
@@ -2464,7 +2464,7 @@ namespace BellaLin
                 case 0x01000021:
                     WFTStatus = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
-                case 0x510:
+                case EDSDK.PropID_Record:
                     record = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
                 case 0x416:
@@ -2479,7 +2479,7 @@ namespace BellaLin
                 case 0x01000022:
                     ShutterCounter = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
-                case 0x01000030:
+                case EDSDK.PropID_NotSupportP:
                     PhotoStudioMode = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
                 case 0x01000031:
@@ -2495,15 +2495,15 @@ namespace BellaLin
                 case 0x104:
                     QuickAfFocusInfo = (EdsFocusInfo)Marshal.PtrToStructure(ptr, typeof(EdsFocusInfo));
                     break;
-                case 0x0100041D:
+                case EDSDK.PropID_LensControlParam:
                     lensAdjustParam = new byte[size];
                     Marshal.Copy(ptr, lensAdjustParam, 0, size);
                     break;
-                case 0x01000442:
+                case EDSDK.PropID_DloStatus:
                     presetLensAdjustParams = new byte[size];
                     Marshal.Copy(ptr, presetLensAdjustParams, 0, size);
                     break;
-                case 0x01000443:
+                case EDSDK.PropID_DloListSDData:
                     imageRecoveryList = new byte[size];
                     Marshal.Copy(ptr, imageRecoveryList, 0, size);
                     break;
@@ -3070,7 +3070,7 @@ namespace BellaLin
 			uint err = EDSDK.EDS_ERR_OK;
 			int size = 0;
 			EdsDataType type = new EdsDataType();
-			if (propertyID == 0x01000443)
+			if (propertyID == EDSDK.PropID_DloListSDData)
 			{
 				err = EDSDK.EDS_ERR_OK;
 			}

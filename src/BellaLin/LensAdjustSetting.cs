@@ -294,20 +294,20 @@ namespace BellaLin
                 if (!display && btnMacro.Checked)
                     display = ((category & EDSDK.EdsLensCategory_Macro) != 0);
 
-                // The tests below only narrow the result: selected-only, the 0x0800_0000 bit while
-                // checkBoxTypeL is on, and hiding 0x0400_0000 or 0x0200_0000 items while btnExt14
-                // or btnExt20 is off.
+                // The tests below only narrow the result: selected-only, the TYPE_L bit while
+                // checkBoxTypeL is on, and hiding EXT14 or EXT20 items while btnExt14 or btnExt20
+                // is off.
                 if (display && bitmapButtonSelectedOnly.Checked)
                     display = lensItems[i].Checked;     // 選択済みのみｈかくんじ
 
                 if (display && checkBoxTypeL.Checked)
-                    display = ((category & 0x0800_0000) != 0);
+                    display = ((category & (uint)EdsLRSC.EdsLensCategory.TYPE_L) != 0);
 
                 if (display && !btnExt14.Checked)
-                    display = ((category & 0x0400_0000) == 0);
+                    display = ((category & (uint)EdsLRSC.EdsLensCategory.EXT14) == 0);
 
                 if (display && !btnExt20.Checked)
-                    display = ((category & 0x0200_0000) == 0);
+                    display = ((category & (uint)EdsLRSC.EdsLensCategory.EXT20) == 0);
 
                 // Unsupported lenses are ticked whether shown or not, so they are included when
                 // the OK button writes the ticked names.
@@ -625,7 +625,7 @@ namespace BellaLin
                             lensItems[ii].Checked = false;
                         }
 
-                        parser.GetProperty(0x1002, 0, 0, 0, out itemCount);       // → itemCount
+                        parser.GetProperty(EdsLRSC.PropID_LensNumberOfEntry, 0, 0, 0, out itemCount);       // → itemCount
                         for (int i = 0; i < itemCount; i++)
                         {
                             String lensName;
@@ -981,9 +981,10 @@ namespace BellaLin
 
             this.progressBar1.Value = inPercent;
 
-            // When inType is not 1 and the bar is showing, timer1 is started. Its tick hides the
-            // bar and reloads the catalogue on the UI thread, after this callback has returned.
-            if (inType != 1)
+            // When the download is no longer running and the bar is showing, timer1 is started.
+            // Its tick hides the bar and reloads the catalogue on the UI thread, after this
+            // callback has returned.
+            if (inType != (uint)EdsLDLR.EdsLDLRDloTypes.EdsDloType_DownLoading)
             {
                 if (progressBar1.Visible)
                 {
@@ -1031,7 +1032,7 @@ namespace BellaLin
             this.progressBar1.Value = 0;
             this.progressBar1.Visible = true;
 
-            EdsLDLR.EdsLdlrDloDataAction(1, actions.Count, actions.ToArray());
+            EdsLDLR.EdsLdlrDloDataAction((int)EdsLDLR.EdsLDLRDloTransDetails.EdsDloTransDetails_DownloadManagement, actions.Count, actions.ToArray());
             this.bDownloadComp = false;
         }
 
