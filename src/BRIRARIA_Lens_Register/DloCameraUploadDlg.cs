@@ -70,7 +70,7 @@ namespace BRIRARIA_Lens_Register
                             int progressPercentEx = (int)((10000 / uploadList.Count) * ii / totalSize);
                             progressPercent += progressPercentEx;
                             progressPercent /= 100;
-                            backgroundWorkerDloWriter.ReportProgress((int)progressPercent);
+                            backgroundWorkerDloWriter.ReportProgress(progressPercent);
 
                             EDSDK.EdsSetImageRecoveryData setImageRecoverData = new EDSDK.EdsSetImageRecoveryData();
                             // The last chunk is shorter. A 2,500,000-byte file goes as 1,024,000,

@@ -295,7 +295,7 @@ namespace BRIRARIA_Lens_Register
             }
 
             // True only on OK.
-            return (error == EDSDK.EDS_ERR_OK ? true : false);
+            return error == EDSDK.EDS_ERR_OK;
         }
         #endregion
 

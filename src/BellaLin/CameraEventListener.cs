@@ -76,7 +76,7 @@ namespace BellaLin
                 // and so the controller call, run off the thread that reported the change.
                 this.chatteringTimer = new System.Threading.Timer(timerDelegate, null, 0, 100);
             }
-            this.currentValue = (UInt32)inParam;
+            this.currentValue = inParam;
         }
 
         /// <summary>Called when the property of camera changed.</summary>
@@ -99,12 +99,12 @@ namespace BellaLin
                             break;
 
                         default:
-                            controller.actionPerformed("getproperty", new PropertyChangedEventArgs((UInt32)inPropertyID, (Int32)inParam));
+                            controller.actionPerformed("getproperty", new PropertyChangedEventArgs(inPropertyID, (Int32)inParam));
                             break;
                     }
                     break;
                 case EDSDK.PropertyEvent_PropertyDescChanged:
-                    controller.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs((UInt32)inPropertyID));
+                    controller.actionPerformed("getpropertydesc", new PropertyDescChangedEventArgs(inPropertyID));
                     break;
             }
 

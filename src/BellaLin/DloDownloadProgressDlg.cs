@@ -59,7 +59,7 @@ namespace BellaLin
 
             if (InvokeRequired)
             {
-                BeginInvoke(new ProgressFuncHandler(ProgressFunc), (int)inPercent, (uint)inType, (uint)fileID, (IntPtr)inContext, (bool)outCancel);
+                BeginInvoke(new ProgressFuncHandler(ProgressFunc), inPercent, inType, fileID, inContext, outCancel);
 				return 0;
 
             }
@@ -77,7 +77,7 @@ namespace BellaLin
             // The array order must match the inType codes; a code past the last entry throws.
             label1.Text = typeString[inType] + str;
             // inPercent must lie within the bar's Minimum to Maximum, or the setter throws.
-            progressBar1.Value = (int)inPercent;
+            progressBar1.Value = inPercent;
 
             // Any state other than downloading ends the run, so the button switches from cancel to
             // close.

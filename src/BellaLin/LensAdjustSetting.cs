@@ -485,7 +485,7 @@ namespace BellaLin
                 // is added at most once.
                 detectLens((String)e.Data);
 
-                detectLens2((uint)cameraController.CameraModel.LensID);
+                detectLens2(cameraController.CameraModel.LensID);
 
                 const String EF200_400mm_F4L_IS_USM = "EF200-400mm f/4L IS USM";
                 const String EF200_400mm_F4L_IS_USM_EXT = "EF200-400mm f/4L IS USM EXT";

@@ -52,7 +52,7 @@ namespace BellaLin
                 err = model.UILock(e.InParam);
                 // Succeed is set before notifying, so listeners see the outcome. They are notified
                 // whether or not the call succeeded.
-                e.Succeed = err == EDSDK.EDS_ERR_OK ? true : false;
+                e.Succeed = err == EDSDK.EDS_ERR_OK;
                 
                 model.notifyUILock(e);
 
@@ -72,7 +72,7 @@ namespace BellaLin
             else
             {
                 err = model.UIUnLock(false);
-                e.Succeed = err == EDSDK.EDS_ERR_OK ? true : false;
+                e.Succeed = err == EDSDK.EDS_ERR_OK;
                 
                 model.notifyUIUnLock(e);
 

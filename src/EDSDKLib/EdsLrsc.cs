@@ -309,7 +309,7 @@ namespace EDSDKLib
             /// ByValTStr copies at most SizeConst characters, so a longer name is cut short when
             /// marshalled.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)kMAX_LENSNAME_LEN)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = kMAX_LENSNAME_LEN)]
             public string name;
             public UInt32 extenderVersion;
             public Int32 dloID;
@@ -437,7 +437,7 @@ namespace EDSDKLib
         /// </summary>
         public struct EdsSuportLensInfo
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)kMAX_LENSNAME_LEN)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = kMAX_LENSNAME_LEN)]
             public string name;
             public uint category;
             public EDSLRSC_LENS_STATUS status;
@@ -506,7 +506,7 @@ namespace EDSDKLib
             public UInt32 category;
             public DLO_STATUS status;
             public Int32 fileID;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)kMAX_LENSNAME_LEN)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = kMAX_LENSNAME_LEN)]
             public string name;
             public uint lensID;
         }
@@ -536,7 +536,7 @@ namespace EDSDKLib
             public UInt32 wide;
             public UInt32 category;
             public Double openAV;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)kMAX_LENSNAME_LEN)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = kMAX_LENSNAME_LEN)]
             public string name;
             public Int32 fileID;
             public UInt32 version;
