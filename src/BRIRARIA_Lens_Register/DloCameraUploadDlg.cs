@@ -44,11 +44,9 @@ namespace BRIRARIA_Lens_Register
 
             if (error == EDSDK.EDS_ERR_OK)
             {
-                uint totalSize = 0;
-
                 byte[] filenameEx;
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(filename);
-                totalSize = (uint)fileInfo.Length;
+                uint totalSize = (uint)fileInfo.Length;
 
                 using (System.IO.BinaryReader reader = new System.IO.BinaryReader(System.IO.File.OpenRead(filename)))
                 {

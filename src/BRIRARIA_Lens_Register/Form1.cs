@@ -237,9 +237,7 @@ namespace BRIRARIA_Lens_Register
         /// <returns>Result of processing</returns>
         private bool init()
         {
-            uint error = EDSDK.EDS_ERR_OK;
-
-            error = InitInstance();
+            uint error = InitInstance();
             // The stop was already handled in InitInstance. It is reported as false, so Form1_Load
             // adds no message.
             if (error == 7u)

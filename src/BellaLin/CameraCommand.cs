@@ -76,9 +76,7 @@ namespace BellaLin
 		/// </summary>
 		public override bool execute()
 		{
-			uint lastErr = 0;
-
-			lastErr = this.model.OpenSession();
+			uint lastErr = this.model.OpenSession();
 
 			if (lastErr != 0)
 			{
@@ -104,8 +102,7 @@ namespace BellaLin
 		/// </summary>
 		public override bool execute()
 		{
-			uint lastErr = 0;
-			lastErr = this.model.CloseSession();
+			uint lastErr = this.model.CloseSession();
 
 			if (lastErr != 0)
 			{

@@ -76,7 +76,7 @@ namespace BellaLin
             try
             {
                 ///- サーバーにアクセスし、最新のレンズデータが存在するかどうかを調べる。
-                uint err = this.confirmTheLatestLensData();
+                this.confirmTheLatestLensData();
 
                 // The result of confirmTheLatestLensData is not checked. A failed server check
                 // only sets offline, which stops selectItem from offering downloads, and loading
@@ -882,10 +882,7 @@ namespace BellaLin
                 return;
             }
 
-            // パラメータを取得する
-            uint index = Convert.ToUInt32(ar.AsyncState);
             DialogResult = DialogResult.OK;
-            return;
         }
 
         private void lensListView1_Click(object sender, EventArgs e)
@@ -1128,7 +1125,6 @@ namespace BellaLin
             this.getLensData();
             this.setDownloadFlag();
             this.lensListView1.Invalidate();
-            return;
         }
 
         private void button1_Click(object sender, EventArgs e)

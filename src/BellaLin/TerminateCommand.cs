@@ -24,13 +24,11 @@ namespace BellaLin
         /// </summary>
         public override bool execute()
         {
-            uint err = EDSDK.EDS_ERR_OK;
-
             // The return values of UIUnLock and CloseSession are not checked, so LastError is
             // always OK.
             model.UIUnLock(true);
             model.CloseSession();
-            LastError = err;   
+            LastError = EDSDK.EDS_ERR_OK;
             return true;
         }
         #endregion

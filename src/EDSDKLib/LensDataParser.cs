@@ -66,12 +66,7 @@ namespace EDSDKLib
 
         public bool IsEmpty()
         {
-            bool ret = false;
-            if (parseRef == IntPtr.Zero)
-            {
-                ret = true;
-            }
-            return ret;
+            return parseRef == IntPtr.Zero;
         }
         /// <summary>
         /// Replaces any held reference with a new empty one. The old handle is released first so it
