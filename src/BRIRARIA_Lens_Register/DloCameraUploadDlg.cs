@@ -44,7 +44,7 @@ namespace BRIRARIA_Lens_Register
 
             if (error == EDSDK.EDS_ERR_OK)
             {
-                byte[] filenameEx;
+                byte[] buffer;
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(filename);
                 uint totalSize = (uint)fileInfo.Length;
 
@@ -53,11 +53,11 @@ namespace BRIRARIA_Lens_Register
                     try
                     {
                         byte[] binary = reader.ReadBytes((int)fileInfo.Length);
-                        byte[] ext = System.Text.Encoding.ASCII.GetBytes(System.IO.Path.GetFileName(filename));
+                        byte[] name = System.Text.Encoding.ASCII.GetBytes(System.IO.Path.GetFileName(filename));
                         // Chunk buffer of 1,024,000 bytes, reused for every chunk. Each chunk is
                         // copied to offset 0.
-                        filenameEx = new byte[1024 * 1000];
-                        ext.CopyTo(filenameEx, 0);
+                        buffer = new byte[1024 * 1000];
+                        name.CopyTo(buffer, 0);
                         for (uint ii = 0; ii < totalSize && error == EDSDK.EDS_ERR_OK; ii += 1024 * 1000)
                         {
                             // Progress is in hundredths of a percent, and each lens gets 10000 /
@@ -77,11 +77,11 @@ namespace BRIRARIA_Lens_Register
                             setImageRecoverData.totalSize = totalSize;
                             setImageRecoverData.bufferSize = size;
                             setImageRecoverData.offset = ii;
-                            Array.Copy(binary, ii, filenameEx, 0, size);
+                            Array.Copy(binary, ii, buffer, 0, size);
                             // The buffer and the record stay pinned until the native call returns,
                             // then both handles are freed.
-                            GCHandle filenameHandle = GCHandle.Alloc(filenameEx, GCHandleType.Pinned);
-                            setImageRecoverData.data = filenameHandle.AddrOfPinnedObject();
+                            GCHandle bufferHandle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+                            setImageRecoverData.data = bufferHandle.AddrOfPinnedObject();
 
                             GCHandle setImageRecoverDataHandle = GCHandle.Alloc(setImageRecoverData, GCHandleType.Pinned);
                             IntPtr setImageRecoverDataPtr = setImageRecoverDataHandle.AddrOfPinnedObject();
@@ -90,7 +90,7 @@ namespace BRIRARIA_Lens_Register
                             // and offset.
                             error = EDSDK.EdsSendCommandEx(cameraController.CameraModel.Camera, 768u, Marshal.SizeOf(typeof(EDSDK.EdsSetImageRecoveryData)), setImageRecoverDataPtr);
                             setImageRecoverDataHandle.Free();
-                            filenameHandle.Free();
+                            bufferHandle.Free();
                             if (error != EDSDK.EDS_ERR_OK)
                                 break;
                             GC.Collect();

@@ -172,7 +172,7 @@ namespace BellaLin
                         /// these lenses data are not supported by this software.
                         ///-- このソフトウエアは、数値のレンズの登録をサポートしていません。
 
-                        String dispupport = String.Empty;
+                        String unsupportedMessage = String.Empty;
 
                         // The IDs are newline-separated. Empty tokens, such as after a trailing
                         // newline, are skipped, so "A\nB\n" gives two message lines.
@@ -181,10 +181,10 @@ namespace BellaLin
                         {
                             if (!String.IsNullOrEmpty(token))
                             {
-                                dispupport = dispupport + String.Format(StringTable.MSG_IS_SUPPORTED, token) + "\n";
+                                unsupportedMessage = unsupportedMessage + String.Format(StringTable.MSG_IS_SUPPORTED, token) + "\n";
                             }
                         }
-                        MessageBox.Show(dispupport.Replace("\n", "\r\n"), Application.ProductName);
+                        MessageBox.Show(unsupportedMessage.Replace("\n", "\r\n"), Application.ProductName);
                     }
                 }
             }
@@ -202,11 +202,11 @@ namespace BellaLin
             }
 
             // パラメータを取得する
-            uint index = Convert.ToUInt32(ar.AsyncState);
+            uint error = Convert.ToUInt32(ar.AsyncState);
 
             // This AsyncState value sets dlouSDError. The LensControlParam handler then shows
             // MSG_DLO_DATA_CORRUPTED and offers recovery through button1_Click instead of closing.
-            if (index == 133)
+            if (error == 133)
             {
                 this.dlouSDError = true;
             }
@@ -783,9 +783,7 @@ namespace BellaLin
         // アップロード
         private void bitmapButton2_Click(object sender, EventArgs e)
         {
-            // This local shadows the lensInfoList field. The loop further down reads the field
-            // through this.
-            var lensInfoList = new List<EdsLRSC.EdsLRSCLensInfo>();
+            var uploadList = new List<EdsLRSC.EdsLRSCLensInfo>();
 
             if (this.cameraController.CameraModel.IsSupportDLO)
             {
@@ -806,7 +804,7 @@ namespace BellaLin
                     {
                         if (info.dloStatus == 2 || info.dloStatus == 4)
                         {
-                            lensInfoList.Add(info);
+                            uploadList.Add(info);
                         }
                     }
                 }
@@ -815,7 +813,7 @@ namespace BellaLin
                 {
                     if (info.dloStatus == 2 || info.dloStatus == 4)
                     {
-                        lensInfoList.Add(info);
+                        uploadList.Add(info);
                     }
                 }
             }
@@ -860,12 +858,12 @@ namespace BellaLin
             }
 
             ///- WE have a possibility of having the Lens Data need to Uploaded.
-            if (lensInfoList.Count != 0)
+            if (uploadList.Count != 0)
             {
                 // The upload dialog is shown without waiting for setFinish.
                 using (DloCameraUploadDlg dlg = new DloCameraUploadDlg())
                 {
-                    dlg.UploadList = lensInfoList;
+                    dlg.UploadList = uploadList;
                     dlg.setCameraController(this.cameraController);
                     dlg.ShowDialog();
                 }

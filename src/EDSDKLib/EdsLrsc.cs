@@ -87,7 +87,7 @@ namespace EDSDKLib
         /// long as it stays registered, or the garbage collector may collect the delegate while
         /// native code still calls it.
         /// </summary>
-        public delegate uint EdsDloProgressCallback(int inPercent, uint inType, uint inTotal, IntPtr inContext, ref bool outCancel);
+        public delegate uint EdsDloProgressCallback(int inPercent, uint inType, uint inFileID, IntPtr inContext, ref bool outCancel);
 
         /// <summary>
         /// The progress callback's inType: the order of these codes is the order of the texts
@@ -595,7 +595,7 @@ namespace EDSDKLib
         /// Same signature as EdsLDLR.EdsDloProgressCallback, but the two are distinct delegate
         /// types and one cannot be assigned to the other.
         /// </summary>
-        public delegate uint EdsDloProgressCallback(int inPercent, uint inType, uint inTotal, IntPtr inContext, ref bool outCancel);
+        public delegate uint EdsDloProgressCallback(int inPercent, uint inType, uint inFileID, IntPtr inContext, ref bool outCancel);
 
         public enum EdsStroboSettingStatus : uint
         {
