@@ -270,7 +270,7 @@ namespace BellaLin
 
         private PropertyChangedEventArgs e;
 
-        public uint PorpertyID
+        public uint PropertyID
         {
             get { return this.e.PropertyID; }
             set { this.e.PropertyID = value; }

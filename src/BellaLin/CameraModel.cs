@@ -195,7 +195,7 @@ namespace BellaLin
         private uint movieServoAf;                      // MovieServoAF settings
         private uint attenuator;                        // Attenuator settings
         private uint hiIsoSettingNoiseReduction;        // HighISO speed setting noise reduction
-        private uint selnevelLogGanmma;                    // SelnevelLog Settings
+        private uint selnevelLogGamma;                    // SelnevelLog Settings
         private uint gpsLogNum;
         private uint gpsDeviceActive;
         private uint gpsLogCtrl;
@@ -226,7 +226,7 @@ namespace BellaLin
         private EdsPropertyDesc windCutDesc;
         private EdsPropertyDesc attenuatorDesc;
         private EdsPropertyDesc movieServoAfDesc;
-        private EdsPropertyDesc hiIsoSettingNoiseReductionrDesc;
+        private EdsPropertyDesc hiIsoSettingNoiseReductionDesc;
         private EdsPropertyDesc continuousAfDesc;
         private EdsPropertyDesc gpsLogCtrlDesc;
 
@@ -456,7 +456,7 @@ namespace BellaLin
         /// <summary>
         /// 「カメラがシャットダウンを近く実行」レポートの受信直後属性値
         /// </summary>
-        public bool CaptrueClosing
+        public bool IsCaptureClosing
         {
             get { return captureClosing; }
             set { captureClosing = value; }
@@ -1264,7 +1264,7 @@ namespace BellaLin
 		public EdsPropertyDesc WindCutDesc { get { return windCutDesc; } set { windCutDesc = value; } }
 		public EdsPropertyDesc AttenuatorDesc { get { return attenuatorDesc; } set { attenuatorDesc = value; } }
 		public EdsPropertyDesc MovieServoAfDesc { get { return movieServoAfDesc; } set { movieServoAfDesc = value; } }
-		public EdsPropertyDesc HiIsoSettingNoiseReductionrDesc { get { return hiIsoSettingNoiseReductionrDesc; } set { hiIsoSettingNoiseReductionrDesc = value; } }
+		public EdsPropertyDesc HiIsoSettingNoiseReductionDesc { get { return hiIsoSettingNoiseReductionDesc; } set { hiIsoSettingNoiseReductionDesc = value; } }
 		public EdsPropertyDesc ContinuousAfDesc { get { return continuousAfDesc; } set { continuousAfDesc = value; } }
 
 		/// <summary>
@@ -1325,7 +1325,7 @@ namespace BellaLin
 			get { return mirrorUp; }
 			set { mirrorUp = value; }
 		}
-		public uint MirrorUpStetus
+		public uint MirrorUpStatus
 		{
 			get { return mirrorUpStatus; }
 		}
@@ -1713,9 +1713,9 @@ namespace BellaLin
         }
 
         /// <summary>
-        /// SelnevelLogGanmma
+        /// SelnevelLogGamma
         /// </summary>
-        public uint SelnevelLogGanmma { get { return selnevelLogGanmma; } }
+        public uint SelnevelLogGamma { get { return selnevelLogGamma; } }
 
         /// <summary>
         /// CreativeFilterのパラメータ
@@ -1734,7 +1734,7 @@ namespace BellaLin
 		/// <summary>
         /// 今後のサポート有無
         /// </summary>
-        public virtual bool IsSupportDirectTransder { get { return false; } }
+        public virtual bool IsSupportDirectTransfer { get { return false; } }
         public virtual bool IsSupportBulb { get { return false; } }
         public virtual bool IsSupportMovie { get { return false; } }
         public virtual bool IsSupportVirtualMovieCtrl { get { return false; } }
@@ -1781,16 +1781,16 @@ namespace BellaLin
         /// </summary>
         public virtual int TypeOfAspectData { get { return 0; } }
         public virtual int TypeOfAEModeIcon { get { return 0; } }
-        public virtual int TypeOfPhotoInMovieFailerMsg { get { return 0; } }
+        public virtual int TypeOfPhotoInMovieFailureMsg { get { return 0; } }
         public virtual int TypeOfAFSelectFocusArea { get { return 0; } }
         public virtual int TypeOfMirrorUpSetting { get { return 0; } }
         public virtual int TypeOfHighLightTonePriority { get { return 0; } }
         public virtual int TypeOfRealTimeExposure { get { return 0; } }
         public virtual int TypeOfHistogram { get { return 0; } }
         public virtual int TypeOfMultiAspectLvImage { get { return 0; } }
-        public virtual int TypeOfAFButtonSwapMssage { get { return 0; } }
-        public virtual int TypeOfUserDefautPictureStyle { get { return 0; } }
-        public virtual int TypeOfDirectTransder { get { return 0; } }
+        public virtual int TypeOfAFButtonSwapMessage { get { return 0; } }
+        public virtual int TypeOfUserDefaultPictureStyle { get { return 0; } }
+        public virtual int TypeOfDirectTransfer { get { return 0; } }
         public virtual int TypeOfHdrSetting { get { return 0; } }
         public virtual int TypeOfLevel { get { return 0; } }
         public virtual int TypeOfEvfAFString { get { return 0; } }
@@ -1944,9 +1944,9 @@ namespace BellaLin
         public virtual bool IsSupportAllExpSimOFF { get { return false; } }
         public virtual bool IsSupportRollingPitchingLevel { get { return false; } }
         public virtual bool IsSupportSaveWBDFile { get { return false; } }
-        public virtual bool IsSupportImageClipingRect { get { return false; } }
+        public virtual bool IsSupportImageClippingRect { get { return false; } }
         public virtual bool IsSupportLvMeteringModeSetting { get { return false; } }
-        public virtual bool IsSupportCotinusAF { get { return false; } }
+        public virtual bool IsSupportContinuousAF { get { return false; } }
         public virtual bool IsSupportMovieServoAF { get { return false; } }
         public virtual bool IsSupportAttenuator { get { return false; } }
         public virtual bool IsSupportMultiTvAF { get { return false; } }
@@ -2216,7 +2216,7 @@ namespace BellaLin
                 case 0x01000433:
                     return continuousAF;
                 case 0x01000019:
-                    return selnevelLogGanmma;
+                    return selnevelLogGamma;
                 case 0x01000224:
                     return gpsLogNum;
                 case 0x01000225:
@@ -2602,7 +2602,7 @@ namespace BellaLin
                     summerTime = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
                 case 0x01000019:
-                    selnevelLogGanmma = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
+                    selnevelLogGamma = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
                     break;
                 case 0x0100043C:
                     aebracketType = (uint)Marshal.PtrToStructure(ptr, typeof(uint));
@@ -2737,7 +2737,7 @@ namespace BellaLin
                     movieServoAfDesc = desc;
                     break;
                 case 0x0100043D:
-                    hiIsoSettingNoiseReductionrDesc = desc;
+                    hiIsoSettingNoiseReductionDesc = desc;
                     break;
                 case 0x01000433:
                     continuousAfDesc = desc;
@@ -2852,7 +2852,7 @@ namespace BellaLin
 		/// DT状態にする
 		/// </summary>
 		/// <returns>実行結果</returns>
-		public virtual uint EnterDirectTranferMode()
+		public virtual uint EnterDirectTransferMode()
 		{
             uint err = 0; 
             err = EDSDK.EdsSendStatusCommand(
@@ -2869,7 +2869,7 @@ namespace BellaLin
 		/// DT状態を解除する
 		/// </summary>
 		/// <returns>実行結果</returns>
-		public virtual uint ExitDirectTranferMode()
+		public virtual uint ExitDirectTransferMode()
 		{
 			
             uint err = EDSDK.EdsSendStatusCommand(

@@ -227,7 +227,7 @@ namespace BellaLin
 							// on the command currently executing does not count, so the read is
 							// repeated.
 							if (command.CommandType == CommandType.GetProperty && queueCommand.CommandType == CommandType.GetProperty &&
-								((GetPropertyCommand)command).PorpertyID == ((GetPropertyCommand)queueCommand).PorpertyID &&
+								((GetPropertyCommand)command).PropertyID == ((GetPropertyCommand)queueCommand).PropertyID &&
 								((GetPropertyCommand)command).Param == ((GetPropertyCommand)queueCommand).Param &&
 								queueCommand != this.exeCommand)
 							{
@@ -255,7 +255,7 @@ namespace BellaLin
 									// A pending SetProperty with the same ID and Param takes the
 									// new Size and Data in place of adding a second command.
 									if (command.CommandType == CommandType.SetProperty && queueCommand.CommandType == CommandType.SetProperty &&
-										((SetPropertyCommand)queueCommand).PorpertyID == ((SetPropertyCommand)command).PorpertyID &&
+										((SetPropertyCommand)queueCommand).PropertyID == ((SetPropertyCommand)command).PropertyID &&
 										((SetPropertyCommand)queueCommand).Param == ((SetPropertyCommand)command).Param)
 									{
 										((SetPropertyCommand)queueCommand).Size = ((SetPropertyCommand)command).Size;

@@ -36,7 +36,7 @@ namespace BellaLin
         /// <summary>
         /// Member of the property
         /// </summary>
-        public uint PorpertyID
+        public uint PropertyID
         {
             get
             {
