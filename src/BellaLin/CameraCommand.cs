@@ -78,7 +78,7 @@ namespace BellaLin
 		{
 			uint lastErr = this.model.OpenSession();
 
-			if (lastErr != 0)
+			if (lastErr != Def.EDS_ERR_OK)
 			{
 				this.model.notifyError(new ErrorEventArgs(lastErr));
 			}
@@ -104,7 +104,7 @@ namespace BellaLin
 		{
 			uint lastErr = this.model.CloseSession();
 
-			if (lastErr != 0)
+			if (lastErr != Def.EDS_ERR_OK)
 			{
 				this.model.notifyError(new ErrorEventArgs(lastErr));
 			}

@@ -2854,8 +2854,7 @@ namespace BellaLin
 		/// <returns>実行結果</returns>
 		public virtual uint EnterDirectTransferMode()
 		{
-            uint err = 0; 
-            err = EDSDK.EdsSendStatusCommand(
+            uint err = EDSDK.EdsSendStatusCommand(
                 camera,
                 (uint)EnumEDSDK.StatusCommand.UI_ENTER_DIRECT_TRANSFER_MODE, 
                 0);
@@ -2903,9 +2902,7 @@ namespace BellaLin
 		/// <remarks> 撮影直前の再生動画の停止などに使う</remarks>
 		public virtual uint TemporaryLock()
 		{
-			uint err = EDSDK.EDS_ERR_OK;
-
-			return err;
+			return EDSDK.EDS_ERR_OK;
 		}
 
 		/// <summary>
@@ -2915,8 +2912,7 @@ namespace BellaLin
 		/// <remarks> TemporaryLockと共にしか使用しない</remarks>
 		public virtual uint TemporaryUnLock()
 		{
-			uint err = EDSDK.EDS_ERR_OK;
-			return err;
+			return EDSDK.EDS_ERR_OK;
 		}
 
 		/// <summary>
@@ -2943,27 +2939,27 @@ namespace BellaLin
 				return err;
 			}
 
-			int tickCCount = Environment.TickCount;
+			int tickCount = Environment.TickCount;
 
-			long intReallyInterval = 0;
+			long elapsed = 0;
 
 			// Environment.TickCount wraps from int.MaxValue to int.MinValue after about 24.9 days.
 			// When the last busy stamp is non-negative and the current tick is negative, the
 			// elapsed time is counted across the wrap. For example, last = int.MaxValue - 200 and
 			// now = int.MinValue + 300 gives 200 + 300 = 500 ms.
-			if ((tickCCount < 0) && (lastBusyTime >= 0))
+			if ((tickCount < 0) && (lastBusyTime >= 0))
 			{
-				intReallyInterval = (long)(int.MaxValue) - lastBusyTime;
-			    intReallyInterval += (tickCCount - (long)int.MinValue);
+				elapsed = (long)(int.MaxValue) - lastBusyTime;
+			    elapsed += (tickCount - (long)int.MinValue);
 			}
 			else
 			{
-				intReallyInterval = (long)tickCCount - lastBusyTime;
+				elapsed = (long)tickCount - lastBusyTime;
 			}
 
 			// After the camera has reported busy, a new lock is refused for 1000 ms so the device
 			// is not flooded with lock commands.
-			if (intReallyInterval < 1000)
+			if (elapsed < 1000)
 			{
 				return EDSDK.EDS_ERR_DEVICE_BUSY;
 			}
