@@ -306,7 +306,7 @@ namespace BRIRARIA_Lens_Register
             base.Dispose(disposing);
         }
 
-        #region Windows Form Deisner
+        #region Windows Form Designer
 
         private void InitializeComponent()
         {

@@ -419,9 +419,7 @@ namespace BellaLin
 				isMediaInCamera = 0; 
 				foreach (EdsVolumeInfo info in VolumeInfo)
 				{
-					EdsAccess access; 
-					access = info.Access;
-					if ((access != EdsAccess.Error) && (info.MaxCapacity > 0))
+					if ((info.Access != EdsAccess.Error) && (info.MaxCapacity > 0))
 					{
 						isMediaInCamera = 1; 
 						break;
